@@ -1,0 +1,9 @@
+namespace Com.Google.Android.Gms.Common.Api {
+/// <summary>
+/// R must implement Result, so onResult always receives something with getStatus.
+/// </summary>
+public interface ResultCallback<R> where R : Result
+{
+		void onResult(R arg_Result_1);
+}
+}

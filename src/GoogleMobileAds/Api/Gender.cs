@@ -1,0 +1,12 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Unknown comes first, so it is the default value 0.
+    /// </summary>
+    public enum Gender
+    {
+        Unknown,
+        Male,
+        Female
+    }
+  }
