@@ -18,8 +18,6 @@ public class selectControls : MonoBehaviour {
 		// LoadLevel switches scene at the end of the frame, so the lines after it still run in
 		// this scene.
 		Application.LoadLevel ("game");
-		stick.SetActive(true);
-		calibrate.SetActive(false);	
 		Destroy (gameObject);
 		Time.timeScale = 1;
 	}
@@ -30,8 +28,6 @@ public class selectControls : MonoBehaviour {
 		gameObject.SetActive(false);
 		GameObject.Find ("loading").GetComponent<Text> ().color = Color.white;
 		Application.LoadLevel ("game");
-		stick.SetActive(false);
-		calibrate.SetActive(true);
 		Destroy (gameObject);
 		Time.timeScale = 1;
 	}
