@@ -81,8 +81,6 @@ namespace UnityEngine
 
 		internal Num.Vector3 ToNumerics() { return new Num.Vector3(x, y, z); }
 		internal static Vector3 From(Num.Vector3 v) { return new Vector3(v.X, v.Y, v.Z); }
-
-		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
 	public struct Quaternion

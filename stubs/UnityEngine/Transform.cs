@@ -31,11 +31,7 @@ namespace UnityEngine
 			set { localRotation = (object)parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
