@@ -202,6 +202,7 @@ public static class Scenes
 		GameObject compass = InGame (Picture ("radarCompass", canvas, "radar", -780, 380)).gameObject;
 		RadarSystem radar = player.GetComponent<RadarSystem> ();
 		radar.imageCompass = compass;
+		radar.lockTimer = 2;
 		radar.imageCompassPoints = new GameObject[] { Picture ("enemyPoint (1)", compass, "enemy point", 200, 200).gameObject, Picture ("enemyPoint (2)", compass, "enemy point", 200, 200).gameObject };
 		radar.wpCompassPoints = new GameObject[] { Picture ("waypointPoint", compass, "waypoint point", 200, 200).gameObject };
 		Picture ("point", compass, "airport point", 200, 200);

@@ -16,6 +16,8 @@ public abstract class Play
 	protected Play()
 	{
 		Console.SetError(log);
+		// The last test's scene plays one more frame before it goes; then nothing is saved.
+		Program.Start();
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
 		Input.SetTouches();
@@ -40,6 +42,11 @@ public abstract class Play
 	protected static void EnterLevel(int level, string controls = "tap buttons selectButtons")
 	{
 		Run("tap startButton gotoLevelSelect", "tap \"level (" + level + ")\" loadLevel " + level, controls);
+	}
+
+	protected static void Hit(string name, int damage)
+	{
+		Get<DamageManager>(name).ApplyDamage(new DamagePackage { Damage = damage });
 	}
 
 	protected static T Get<T>(string name) where T : Component
