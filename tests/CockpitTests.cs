@@ -125,4 +125,16 @@ public class CockpitTests : Play
 		Run("wait 1");
 		Assert.Equal(heading, Plane.mainRot.eulerAngles);
 	}
+
+	[Fact]
+	public void ASlowPlaneSinksWithItsNoseUp()
+	{
+		EnterLevel(1);
+		Run(TakeOff);
+		Run("slide throttle 0", "wait 5");
+		float y = Plane.transform.position.y;
+		Run("wait 1");
+		Assert.True(Plane.transform.position.y < y);
+		Assert.InRange(Plane.mainRot.eulerAngles.x, 300, 359);
+	}
 }

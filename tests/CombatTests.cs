@@ -73,8 +73,9 @@ public class CombatTests : Play
 		Hit("turret", 50);
 		AIController ai = Get<AIController>("fighter");
 		Transform fighter = ai.transform, player = GameObject.Find("Hercules").transform;
-		Run("wait 0.1");
+		Run("wait 0.5");
 		Assert.Equal(AIState.Patrol, ai.State);
+		Assert.InRange(fighter.eulerAngles.y, 182, 190);
 		fighter.position = new Vector3(-3500, 150, 2400);
 		Run("wait 1");
 		Assert.Equal(AIState.TurnPosition, ai.State);
@@ -104,5 +105,22 @@ public class CombatTests : Play
 		Run("wait 2");
 		Assert.True(Vector3.Angle(turret.forward, player.position - turret.position) < 5);
 		Assert.True(HP() < 100);
+	}
+
+	[Fact]
+	public void AShotHitsOnlyAnEnemyAheadWithinReach()
+	{
+		PlayerPrefs.SetInt("openedlevel", 2);
+		EnterLevel(2);
+		Hit("fighter", 50);
+		Run(CockpitTests.TakeOff);
+		Run("tap weaponButton SwitchWeapon");
+		Transform player = GameObject.Find("Hercules").transform, turret = GameObject.Find("turret").transform;
+		// Behind the plane, then ahead beyond the guns' 1000, then ahead within it.
+		foreach (float z in new float[] { 600, -1200, -500 }) {
+			player.position = turret.position + new Vector3(0, 0, z);
+			Run("tap FireButton fire", "wait 0.2");
+		}
+		Assert.Equal(25, Get<DamageManager>("turret").HP);
 	}
 }
