@@ -140,7 +140,8 @@ public static class Program
 
 	static void Show (Transform t, StringBuilder s)
 	{
-		if (!t.gameObject.activeInHierarchy)
+		// Switched off, or hidden by a zero scale (as the ad banner and the hints are).
+		if (!t.gameObject.activeInHierarchy || t.localScale.x == 0 || t.localScale.y == 0)
 			return;
 		Transform c = t;
 		while (c && !c.GetComponent<Canvas> ())
