@@ -34,7 +34,7 @@ public static class Program
 	public static string Run (string line)
 	{
 		List<string> a = Words (line);
-		if (a.Count == 0 || a[0].StartsWith ("#"))
+		if (a.Count == 0)
 			return "";
 		string output = "";
 		int frames = 1;

@@ -32,11 +32,7 @@ namespace UnityEngine
 		static void Awake()
 		{
 			while (true) {
-				var waiting = new List<MonoBehaviour>();
-				foreach (GameObject go in GameObject.ActiveInScene())
-					foreach (Component c in go.components)
-						if (c is MonoBehaviour && !((MonoBehaviour)c).awoken)
-							waiting.Add((MonoBehaviour)c);
+				List<MonoBehaviour> waiting = Object.Active<MonoBehaviour>().FindAll(script => !script.awoken);
 				if (waiting.Count == 0)
 					return;
 				foreach (MonoBehaviour script in waiting) {
@@ -50,7 +46,7 @@ namespace UnityEngine
 
 		static void Start()
 		{
-			foreach (MonoBehaviour script in Scripts()) {
+			foreach (MonoBehaviour script in Object.Active<MonoBehaviour>()) {
 				if (script.awoken && !script.started && Live(script)) {
 					script.started = true;
 					Call(script, "Start");
@@ -60,7 +56,7 @@ namespace UnityEngine
 
 		static void Send(string message)
 		{
-			foreach (MonoBehaviour script in Scripts())
+			foreach (MonoBehaviour script in Object.Active<MonoBehaviour>())
 				if (script.started && Live(script))
 					Call(script, message);
 		}
@@ -68,16 +64,6 @@ namespace UnityEngine
 		static bool Live(MonoBehaviour script)
 		{
 			return !script.destroyed && script.enabled && script.gameObject.activeInHierarchy;
-		}
-
-		static List<MonoBehaviour> Scripts()
-		{
-			var scripts = new List<MonoBehaviour>();
-			foreach (GameObject go in GameObject.ActiveInScene())
-				foreach (Component c in go.components)
-					if (c is MonoBehaviour)
-						scripts.Add((MonoBehaviour)c);
-			return scripts;
 		}
 
 		// OnTriggerEnter(other) on every script of the object.

@@ -108,12 +108,18 @@ namespace UnityEngine
 
 		public static Object[] FindObjectsOfType(Type type)
 		{
-			var found = new List<Object>();
+			return Active<Component>().FindAll(type.IsInstanceOfType).ToArray();
+		}
+
+		// The components of that type on objects active in the scene, in creation order.
+		internal static List<T> Active<T>() where T : Component
+		{
+			var found = new List<T>();
 			foreach (GameObject go in GameObject.ActiveInScene())
 				foreach (Component c in go.components)
-					if (type.IsInstanceOfType(c))
-						found.Add(c);
-			return found.ToArray();
+					if (c is T)
+						found.Add((T)c);
+			return found;
 		}
 	}
 

@@ -68,22 +68,12 @@ namespace UnityEngine
 	{
 		static HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
 
-		static List<Collider> Colliders()
-		{
-			var colliders = new List<Collider>();
-			foreach (GameObject go in GameObject.ActiveInScene())
-				foreach (Component c in go.components)
-					if (c is Collider)
-						colliders.Add((Collider)c);
-			return colliders;
-		}
-
 		// The nearest box the ray enters (not one it starts inside).
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit();
 			float nearest = float.PositiveInfinity;
-			foreach (Collider c in Colliders()) {
+			foreach (Collider c in Object.Active<Collider>()) {
 				float enter;
 				if (Enters(ray, c.min, c.max, out enter) && enter < nearest) {
 					nearest = enter;
@@ -123,7 +113,7 @@ namespace UnityEngine
 		public static Collider[] OverlapSphere(Vector3 position, float radius)
 		{
 			var found = new List<Collider>();
-			foreach (Collider c in Colliders()) {
+			foreach (Collider c in Object.Active<Collider>()) {
 				Vector3 min = c.min, max = c.max;
 				var closest = new Vector3(Mathf.Clamp(position.x, min.x, max.x), Mathf.Clamp(position.y, min.y, max.y), Mathf.Clamp(position.z, min.z, max.z));
 				if (Vector3.Distance(closest, position) <= radius)
@@ -136,7 +126,7 @@ namespace UnityEngine
 		internal static void TriggerContacts()
 		{
 			var now = new HashSet<KeyValuePair<Collider, Collider>>();
-			List<Collider> colliders = Colliders();
+			List<Collider> colliders = Object.Active<Collider>();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders[i], b = colliders[j];
@@ -157,17 +147,12 @@ namespace UnityEngine
 		// that use it.
 		internal static void MoveBodies()
 		{
-			foreach (GameObject go in GameObject.ActiveInScene()) {
-				foreach (Component c in go.components) {
-					var body = c as Rigidbody;
-					if ((object)body == null)
-						continue;
-					if (body.useGravity)
-						body.velocity += new Vector3(0, -9.81f, 0) * Time.deltaTime;
-					body.transform.position += body.velocity * Time.deltaTime;
-					Vector3 turn = body.angularVelocity * Time.deltaTime * Mathf.Rad2Deg;
-					body.transform.rotation = Quaternion.Euler(turn.x, turn.y, turn.z) * body.transform.rotation;
-				}
+			foreach (Rigidbody body in Object.Active<Rigidbody>()) {
+				if (body.useGravity)
+					body.velocity += new Vector3(0, -9.81f, 0) * Time.deltaTime;
+				body.transform.position += body.velocity * Time.deltaTime;
+				Vector3 turn = body.angularVelocity * Time.deltaTime * Mathf.Rad2Deg;
+				body.transform.rotation = Quaternion.Euler(turn.x, turn.y, turn.z) * body.transform.rotation;
 			}
 		}
 	}
