@@ -127,7 +127,8 @@ public static class Program
 	}
 
 	/// <summary>
-	/// What a player sees: the active Texts and Images under an enabled canvas, in scene order.
+	/// What a player sees: the active, not fully transparent Texts and Images under an enabled
+	/// canvas, in scene order.
 	/// </summary>
 	static string Show ()
 	{
@@ -149,13 +150,24 @@ public static class Program
 		if (c && c.GetComponent<Canvas> ().enabled) {
 			Text text = t.GetComponent<Text> ();
 			Image image = t.GetComponent<Image> ();
-			if (text && text.enabled)
-				s.Append (t.name + ": " + text.text + "\n");
-			if (image && image.enabled)
-				s.Append (t.name + ": [" + (image.sprite ? image.sprite.name : "none") + "]\n");
+			if (text && text.enabled && text.color.a != 0)
+				s.Append (t.name + ": " + text.text + Tint (text.color) + "\n");
+			if (image && image.enabled && image.color.a != 0)
+				s.Append (t.name + ": [" + (image.sprite ? image.sprite.name : "none") + "]" + Tint (image.color) + "\n");
 		}
 		for (int i = 0; i < t.childCount; i++)
 			Show (t.GetChild (i), s);
+	}
+
+	/// <summary>
+	/// A colour other than white, in parentheses: by name where the scripts use one, else r g b a.
+	/// </summary>
+	static string Tint (Color c)
+	{
+		if (c == Color.white)
+			return "";
+		string name = c == Color.red ? "red" : c == Color.yellow ? "yellow" : c == Color.green ? "green" : c == Color.gray ? "gray" : null;
+		return " (" + (name ?? string.Format (CultureInfo.InvariantCulture, "{0} {1} {2} {3}", c.r, c.g, c.b, c.a)) + ")";
 	}
 
 	/// <summary>
