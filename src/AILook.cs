@@ -39,10 +39,10 @@ public class AILook : MonoBehaviour {
 				target = null;
 			}
 		}else{
+			float minorDist = int.MaxValue;
 			for (int i = 0; i < TargetTag.Length; i++) {
 				if(GameObject.FindGameObjectsWithTag(TargetTag[i]).Length > 0){
 					GameObject[] targetTags = GameObject.FindGameObjectsWithTag(TargetTag[i]);
-					float minorDist = int.MaxValue;
 					for (int j = 0; j < targetTags.Length; j++) {
 						float distance = Vector3.Distance(targetTags[j].transform.position, transform.position);
 						if(minorDist > distance){

@@ -29,8 +29,8 @@ public class RadarSystem : MonoBehaviour {
 	Camera FlightCamera;
 
 	/// <summary>
-	/// Seconds still needed inside the lock cone. It is reset to 2 whenever the enemy leaves range
-	/// or cone.
+	/// Seconds still needed inside the lock cone. It is reset to 2 once no enemy is in range and
+	/// cone.
 	/// </summary>
 	public float lockTimer;
 	bool hasTarget = false;
@@ -56,6 +56,14 @@ public class RadarSystem : MonoBehaviour {
 		imageCompass.transform.localRotation = Quaternion.Euler(0,0,transform.eulerAngles.y);
 		//MARK FALSE WHITIOUT TARGET
 		hasTarget = false;
+		//ONE ENEMY IN RANGE AND CONE HOLDS THE LOCK, SO THE OTHERS DO NOT RESET IT
+		bool locking = false;
+		for (int i = 0; i < enemylist.Length; i++){
+			if(enemylist[i] != null && enemylist[i].activeSelf){
+				Vector3 local = enemylist[i].transform.position - transform.position;
+				if(Mathf.Sqrt(local.x * local.x + local.z * local.z) < 1500 && Vector3.Angle(local,transform.forward) < 30) locking = true;
+			}
+		}
 		//MARK ENEMY ICON
 		for (int i = 0; i < enemylist.Length; i++){
 			// Destroyed enemies stay as null entries. Their icon is parked at (200,200), beyond
@@ -98,14 +106,14 @@ public class RadarSystem : MonoBehaviour {
 								targetLock.GetComponent<Image>().color = Color.red;
 								lockTimer = 0;
 							}
-						}else{
+						}else if(!locking){
 							//ADDING COLOR WARNING FOR ENEMY AIR SEE
 							targetLock.localPosition = Vector3.Lerp(targetLock.localPosition,Vector3.zero,Time.deltaTime * 2);
 							targetLock.transform.GetChild (0).GetComponent<Text>().enabled = false;
 							targetLock.GetComponent<Image>().color = Color.green;
 							lockTimer = 2;
 						}
-					}else{
+					}else if(!locking){
 						//ADD COLOR WARNING FOR FAR ENEMY
 						targetLock.localPosition = Vector3.zero;
 						targetLock.GetComponent<Image>().color = Color.green;
@@ -115,6 +123,7 @@ public class RadarSystem : MonoBehaviour {
 					if (distance<3000){
 						// Scale 0.05 maps 1000 units to 50.
 						imageCompassPoints[i].transform.localPosition = new Vector2(-dx, -dz) * 0.05f;
+						imageCompassPoints[i].transform.localScale = Vector3.one;
 					}else{
 						//CALCULATE RATIO RADAR IMG
 						imageCompassPoints[i].transform.localPosition = new Vector2(-dx, -dz) * 0.05f * (3000 / distance);
@@ -122,10 +131,12 @@ public class RadarSystem : MonoBehaviour {
 						// away is drawn at half size.
 						imageCompassPoints[i].transform.localScale = new Vector3 (3000/distance, 3000/distance, 1);
 						//LOCK TARGET COLOR CLEAR IF ENEMY TO FAR
-						targetLock.localPosition = Vector3.Lerp(targetLock.localPosition,Vector3.zero,Time.deltaTime * 2);
-						targetLock.transform.GetChild (0).GetComponent<Text>().enabled = false;
-						targetLock.GetComponent<Image>().color = Color.green;
-						lockTimer = 2;
+						if(!locking){
+							targetLock.localPosition = Vector3.Lerp(targetLock.localPosition,Vector3.zero,Time.deltaTime * 2);
+							targetLock.transform.GetChild (0).GetComponent<Text>().enabled = false;
+							targetLock.GetComponent<Image>().color = Color.green;
+							lockTimer = 2;
+						}
 					}
 				}else{
 					//HIDE ICON TARGET
@@ -134,7 +145,7 @@ public class RadarSystem : MonoBehaviour {
 			}else{
 				//HIDE ICON TARGET
 				imageCompassPoints[i].transform.localPosition = new Vector2 (200,200);
-				targetLock.localPosition = Vector3.Lerp(targetLock.localPosition,Vector3.zero,Time.deltaTime * 2);
+				if(!locking) targetLock.localPosition = Vector3.Lerp(targetLock.localPosition,Vector3.zero,Time.deltaTime * 2);
 			}
 		}
 		//IF NO HAVE TARGET, HIDE ICON LOCK ENABLE AND COLOR GREEN
@@ -153,6 +164,7 @@ public class RadarSystem : MonoBehaviour {
 					float distance = Mathf.Sqrt(dx * dx + dz * dz);
 					if (distance<3000) {
 						wpCompassPoints[i].transform.localPosition = new Vector2 (-dx, -dz) * 0.05f;
+						wpCompassPoints[i].transform.localScale = Vector3.one;
 					} else {
 						wpCompassPoints[i].transform.localPosition = new Vector2 (-dx, -dz) * 0.05f * (3000 / distance);
 						wpCompassPoints[i].transform.localScale = new Vector3 (3000 / distance, 3000 / distance, 1);
@@ -194,6 +206,7 @@ public class RadarSystem : MonoBehaviour {
 			// Uses XZ distance here, while the strip was chosen by full 3D distance.
 			if (distance<3000) {
 				landingStripMarker.transform.localPosition = new Vector2 (-dx, -dz) * 0.05f;
+				landingStripMarker.transform.localScale = Vector3.one;
 			} else {
 				landingStripMarker.transform.localPosition = new Vector2 (-dx, -dz) * 0.05f * (3000 / distance);
 				landingStripMarker.transform.localScale = new Vector3 (3000 / distance, 3000 / distance, 1);

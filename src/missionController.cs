@@ -85,7 +85,7 @@ public class missionController : MonoBehaviour {
 		// Measure average FPS
 		timeleft -= Time.deltaTime;
 		// Adds timeScale-weighted frame rate each frame. While paused every frame adds 0.
-		accum += Time.timeScale/Time.deltaTime;
+		accum += Time.deltaTime > 0 ? Time.timeScale/Time.deltaTime : 0;
 		++frames;
 		
 		if( timeleft <= 0.0 )

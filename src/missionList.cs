@@ -159,7 +159,7 @@ public class missionList : MonoBehaviour {
 		
 		// Measure average FPS
 		timeleft -= Time.deltaTime;
-		accum += Time.timeScale/Time.deltaTime;
+		accum += Time.deltaTime > 0 ? Time.timeScale/Time.deltaTime : 0;
 		++frames;
 		
 		if( timeleft <= 0.0 )

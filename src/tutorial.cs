@@ -28,9 +28,9 @@ public class tutorial : MonoBehaviour {
 		
 		player=GameObject.FindGameObjectWithTag("Player");
 		
-		// Other levels jump straight to state 4 with both hint objects removed.
+		// Other levels jump past the last hint (state 5 matches no case) with both hint objects removed.
 		if (PlayerPrefs.GetInt("selectedlevel")!=1){
-			state=4;
+			state=5;
 			Destroy(alert);
 			Destroy(pointer);
 		}

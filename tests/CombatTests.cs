@@ -92,17 +92,22 @@ public class CombatTests : Play
 		Assert.Equal(AIState.Idle, ai.State);
 	}
 
-	[Fact]
-	public void ATurretTurnsToThePlayerAndFiresOnceItFacesIt()
+	[Theory]
+	[InlineData("Player")]
+	// The nearest of all the tags: a runway (the last tag) is farther than the player.
+	[InlineData("Player", "AirPort")]
+	public void ATurretTurnsToThePlayerAndFiresOnceItFacesIt(params string[] tags)
 	{
 		PlayerPrefs.SetInt("openedlevel", 2);
 		EnterLevel(2);
 		Hit("fighter", 50);
+		Get<AILook>("turret").TargetTag = tags;
 		Transform turret = GameObject.Find("turret").transform, player = GameObject.Find("Hercules").transform;
 		player.position = new Vector3(800, 300, 1400);
 		Run("wait 0.1");
 		Assert.Equal(1000, Get<WeaponLauncher>("cannon").Ammo);
-		Run("wait 2");
+		// It picks anew 3 s after the first pick.
+		Run("wait 4");
 		Assert.True(Vector3.Angle(turret.forward, player.position - turret.position) < 5);
 		Assert.True(HP() < 100);
 	}

@@ -38,6 +38,20 @@ public class HudTests : Play
 		Assert.Equal(3, Get<WeaponLauncher>("missiles").Ammo);
 	}
 
+	[Fact]
+	public void TheLockHoldsOnOneEnemyWhileAnotherIsOutOfReach()
+	{
+		PlayerPrefs.SetInt("openedlevel", 2);
+		EnterLevel(2);
+		Run(CockpitTests.TakeOff);
+		// The fighter far off, the turret 600 ahead.
+		GameObject.Find("fighter").transform.position = new Vector3(-5000, 150, 0);
+		MoveTo(200, 800);
+		Assert.Contains("lockText: LOCKED", Run("wait 2.2", "show"));
+		Assert.Equal(Color.red, Lock.color);
+		Assert.DoesNotContain("Exception", log.ToString());
+	}
+
 	[Theory]
 	[InlineData(75.5f, "1:15", 0)]
 	[InlineData(65.5f, "1:05", 0)]

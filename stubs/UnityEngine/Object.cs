@@ -158,7 +158,13 @@ namespace UnityEngine
 			return go;
 		}
 
-		public Transform transform { get; private set; }
+		Transform t;
+		// As in the engine, a destroyed object's transform can't be reached.
+		public Transform transform
+		{
+			get { if (destroyed) throw new MissingReferenceException("The GameObject " + name + " has been destroyed"); return t; }
+			private set { t = value; }
+		}
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 
@@ -301,9 +307,14 @@ namespace UnityEngine
 			all.Remove(this);
 			foreach (Component c in components)
 				c.destroyed = true;
-			foreach (Transform child in transform.children)
+			foreach (Transform child in t.children)
 				child.gameObject.DestroyTree();
 		}
+	}
+
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
 	}
 
 	public class Component : Object
