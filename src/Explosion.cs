@@ -9,14 +9,14 @@ public class Explosion : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		var exploscionPos = transform.position;
+		var explosionPos = transform.position;
 		// Every rigidbody within Radius is pushed. A random clip plays only when clips are set.
-		Collider[] Objects = Physics.OverlapSphere (exploscionPos, Radius);
+		Collider[] Objects = Physics.OverlapSphere (explosionPos, Radius);
 		if(Sounds.Length>0){AudioSource.PlayClipAtPoint(Sounds[Random.Range(0, Sounds.Length)], transform.position);}
 		foreach (Collider hit in Objects)
 		{
 			if (hit.GetComponent<Rigidbody>())
-			hit.GetComponent<Rigidbody>().AddExplosionForce(Force, exploscionPos, Radius, 3.0f);
+			hit.GetComponent<Rigidbody>().AddExplosionForce(Force, explosionPos, Radius, 3.0f);
 		}
 	}
 }

@@ -122,11 +122,11 @@ public class GameUI : MonoBehaviour
 			
 				// Whole seconds left. The colour thresholds and text below all use this truncated
 				// value.
-				float a = (int)game.time;
+				float seconds = (int)game.time;
           		
-          		if(a < 5f) _time.color = Color.red;
-				else if(a < 10f) _time.color = Color.yellow;
-				else if(a < 20f) _time.color = Color.gray;
+          		if(seconds < 5f) _time.color = Color.red;
+				else if(seconds < 10f) _time.color = Color.yellow;
+				else if(seconds < 20f) _time.color = Color.gray;
               
 			  	// close ads opening menu
               	if(Time.timeScale!=0f) ads.transform.localScale = new Vector3(0f,0f,1f);
@@ -135,14 +135,14 @@ public class GameUI : MonoBehaviour
 			menuButtons.SetActive(false);
               
               	// For example, 75 s gives minute 1 and 15, shown as "1:15". 65 s pads to "1:05".
-              	if(a > 59f){
-                  	int minute = (int)(a/60f);
-                  	a-= 60*minute;
-                  	if(a > 9f) _time.text = minute+":"+a;
-                  	else _time.text = minute+":0"+a;
+              	if(seconds > 59f){
+                  	int minute = (int)(seconds/60f);
+                  	seconds-= 60*minute;
+                  	if(seconds > 9f) _time.text = minute+":"+seconds;
+                  	else _time.text = minute+":0"+seconds;
                   
-              	}else if(a > 9f) _time.text = "0:"+a;
-              	else if(a >= 0f) _time.text = "0:0"+a;
+              	}else if(seconds > 9f) _time.text = "0:"+seconds;
+              	else if(seconds >= 0f) _time.text = "0:0"+seconds;
               	else{
 		// when time is up, go to level completed state&showing ads
         	Mode = 1;

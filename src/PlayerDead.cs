@@ -10,8 +10,8 @@ public class PlayerDead : FlightOnDead
 	public override void OnDead (GameObject killer)
 	{
 		// Game over is triggered before the base death handling runs.
-		var a = (GameManager)FindObjectOfType(typeof(GameManager));
-		a.GameOver ();
+		var gameManager = (GameManager)FindObjectOfType(typeof(GameManager));
+		gameManager.GameOver ();
 		base.OnDead (killer);
 		
 		

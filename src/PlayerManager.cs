@@ -21,7 +21,7 @@ public class PlayerManager : MonoBehaviour
 	
 	void Start ()
 	{
-		var Camera = (FlightView)FindObjectOfType(typeof(FlightView));
+		var flightView = (FlightView)FindObjectOfType(typeof(FlightView));
 		
 		// Each non-null cockpit camera is registered with the flight view. Empty slots are
 		// skipped.
@@ -29,7 +29,7 @@ public class PlayerManager : MonoBehaviour
 		for (int i = 0; i < Indicate.CockpitCamera.Length; i++)
 		{
 			if (Indicate.CockpitCamera[i] != null)
-			Camera.AddCamera(Indicate.CockpitCamera[i].gameObject);
+			flightView.AddCamera(Indicate.CockpitCamera[i].gameObject);
 		}
 	}
 	
