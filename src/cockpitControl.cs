@@ -26,7 +26,7 @@ public class cockpitControl : MonoBehaviour
 		{
 				// Everything in Start is found by name or tag, so those scene objects must exist
 				// or Start throws.
-				player = (GameObject)GameObject.FindGameObjectWithTag("Player");
+				player = GameObject.FindGameObjectWithTag("Player");
 				
 				//настройка модели слагера для управления системой автоматизации газа самолёта	
 				throttleModel = GameObject.Find ("throttleModel").transform;
